@@ -24,9 +24,9 @@ public abstract class DependencyFactoryRegisterBase : AutofacTypeRegisterBase
         // or ctx.Resolve fails when the product is requested.
         var register = builder.Register(CreateFactoryMethod(factoryType));
         var targetType = GetTargetType(factoryType);
-        // The product is also exposed as every interface of the runtime type, since the delegate's
-        // limit type is object.
-        register = register.As(targetType).AsImplementedInterfaces();
+        // The product is also exposed as every interface of the target type; AsImplementedInterfaces
+        // would read the delegate's limit type, object, and add none.
+        register = register.As(targetType).As(targetType.GetInterfaces());
         OnRegisterType(register);
     }
 

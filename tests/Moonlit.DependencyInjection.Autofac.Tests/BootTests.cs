@@ -1,4 +1,5 @@
 using System;
+using System.Linq;
 using Autofac.Extensions.DependencyInjection;
 using Microsoft.Extensions.DependencyInjection;
 using Microsoft.Extensions.Hosting;
@@ -47,7 +48,7 @@ public class BootTests
     }
 
     [Fact]
-    public void FactoryRules_RegisterTheProductWithTheFactorysLifetime()
+    public void FactoryRules_RegisterTheProductWithTheFactorysLifetimeAndItsInterfaces()
     {
         using var first = _host.Services.CreateScope();
         using var second = _host.Services.CreateScope();
@@ -58,6 +59,9 @@ public class BootTests
         Assert.Same(a.GetRequiredService<Gadget>(), a.GetRequiredService<Gadget>());
         Assert.NotSame(a.GetRequiredService<Gadget>(), b.GetRequiredService<Gadget>());
         Assert.NotSame(a.GetRequiredService<Gizmo>(), a.GetRequiredService<Gizmo>());
+        Assert.Equal(
+            new[] { typeof(Gadget), typeof(Gizmo), typeof(Widget) },
+            a.GetServices<IWidget>().Select(x => x.GetType()).OrderBy(x => x.Name));
     }
 
     [Fact]
