@@ -23,11 +23,11 @@ public abstract class TypeRegisterBase : AutofacTypeRegisterBase
         {
             var register = builder.RegisterGeneric(type)
                 .AsSelf();
-            // Only generic interfaces are added, because an open generic component can serve only
-            // open generic services.
+            // Only generic interfaces are added, as their definitions, because an open generic
+            // component can serve only open generic services.
             foreach (var f in type.GetInterfaces().Where(x=>x.IsGenericType))
             {
-                register = register.As(f);
+                register = register.As(f.GetGenericTypeDefinition());
             }
 
             OnGenericRegisterType(register);

@@ -24,6 +24,8 @@ public class Command : ICommand, ITransientDependency { }
 
 public interface IRepository<T> { }
 public class Repository<T> : IRepository<T>, ITransientDependency { }
+// Its interface is closed, so the open generic registration cannot serve it and must still build.
+public class IntRepository<T> : IRepository<int>, ITransientDependency { }
 
 public interface IGreeting { string Text { get; } }
 public class BootGreeting : IGreeting, ISingletonDependency { public string Text => "boot"; }
