@@ -34,15 +34,15 @@ public abstract class DependencyFactoryRegisterBase : AutofacTypeRegisterBase
     
     protected virtual Func<IComponentContext, object> CreateFactoryMethod(Type factoryType)
     {
-        var factoryMethod = GetFactoryInterface(factoryType);
+        var factoryInterface = GetFactoryInterface(factoryType);
         // Create is looked up on the IDependencyFactory<> interface, so it must take no
         // parameters.
-        var m = factoryMethod.GetMethod("Create")!;
+        var createMethod = factoryInterface.GetMethod("Create")!;
         return ctx =>
         {
-            var o = ctx.Resolve(factoryType);
+            var factory = ctx.Resolve(factoryType);
 
-            return m.Invoke(o, null)!;
+            return createMethod.Invoke(factory, null)!;
         };
     }
 
