@@ -42,9 +42,9 @@ public class AutofacTypeRegister : ITypeRegister
     /// </summary>
     public void AddHandler(Action<ContainerBuilder, Type> register)
     {
-        var t = new DelegateTypeRegister(register);
-        t.Init(_containerBuilder);
-        _registers.Add(t);
+        var typeRegister = new DelegateTypeRegister(register);
+        typeRegister.Init(_containerBuilder);
+        _registers.Add(typeRegister);
     }
 
     public void Register(Type type)

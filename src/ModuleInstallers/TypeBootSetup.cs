@@ -12,13 +12,13 @@ public class TypeBootSetup : IBootSetup, IBootContainerSetup<ContainerBuilder>
     public void ConfigureContainerBuilder(IConfigureContainerContext<ContainerBuilder> context)
     {
         // The cast assumes TypeAlias.Instance is a DefaultTypeAlias and throws otherwise.
-        var dta = (DefaultTypeAlias)TypeAlias.Instance;
+        var typeAlias = (DefaultTypeAlias)TypeAlias.Instance;
         var register = new AutofacTypeRegister(context.ContainerBuilder);
-        context.EachType((type =>
+        context.EachType(type =>
         {
             register.Register(type);
-            dta.Register(type);
-        }));
+            typeAlias.Register(type);
+        });
     }
 
     public void Setup(IBootSetupContext context)

@@ -25,9 +25,9 @@ public abstract class TypeRegisterBase : AutofacTypeRegisterBase
                 .AsSelf();
             // Only generic interfaces are added, as their definitions, because an open generic
             // component can serve only open generic services.
-            foreach (var f in type.GetInterfaces().Where(x=>x.IsGenericType))
+            foreach (var interfaceType in type.GetInterfaces().Where(x=>x.IsGenericType))
             {
-                register = register.As(f.GetGenericTypeDefinition());
+                register = register.As(interfaceType.GetGenericTypeDefinition());
             }
 
             OnGenericRegisterType(register);
